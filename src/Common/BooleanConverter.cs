@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+  
+namespace Keysight.XFramework.Common
+{   
+    /// <summary>
+    /// Reads its labels from a BoolAttribute passed as the parameter. Otherwise it uses
+    /// bool.ToString and bool.Parse.
+    /// </summary>
+    public class BooleanConverter : ValueConverter
+    {
+        #region Constructors
+        public BooleanConverter()
+        {
+        }
+        #endregion
+
+        #region Methods, Public
+        public string ConvertToString(object value, ValueConverterCulture culture, object parameter)
+        {
+            if (value == null)
+            {
+                new ArgumentException("The converter value can not be null");
+            }
+            
+            // validate target type and value corrispond
+            if (!(value is bool))
+            {
+                new ArgumentException("The converter value has to be of type bool for the ConvertBack method");
+            }
+            
+            // if the BoolAttribute is valid use the TrueLabel and FalseLabel for the UI
+            if (parameter != null && parameter is BoolAttribute)
+            {
+                // A non-bool value throws InvalidCastException here.
+                if (!(bool)value)
+                {
+                    return (parameter as BoolAttribute).FalseLabel;
+                }
+                return (parameter as BoolAttribute).TrueLabel;
+            }
+
+            // fall back to default format
+            return ((bool)value).ToString();
+        }
+
+        public object ConvertFromString(string value, Type targetType, ValueConverterCulture culture, object parameter)
+        {
+            // validate converter value type
+            if (targetType != typeof(bool))
+            {
+                // Only bool targets are accepted.
+                throw new InvalidOperationException("Expection bool.");
+            }
+
+            if (value == null)
+            {
+                new ArgumentException("The converter value can not be null");
+            }
+            
+            // validate target type and value corrispond
+            if (value == null)
+            {
+                new ArgumentException("The converter value has to be of type string for the zConvertBack method");
+            }
+
+            // if the BoolAttribute is valid find the bool value constructed from that string value and attribute information for the UI
+            if (parameter != null && parameter is BoolAttribute)
+            {
+                // Exact, case-sensitive compare: any text other than TrueLabel, including a typo,
+                // gives false and never an error.
+                if (value == (parameter as BoolAttribute).TrueLabel)
+                {
+                    return true;
+                }
+                return false;
+            }
+
+            // fall back to default value
+            return bool.Parse(value);
+        }
+        #endregion
+    }
+}

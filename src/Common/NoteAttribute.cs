@@ -1,0 +1,102 @@
+namespace Keysight.XFramework.Common
+{
+	using System;
+
+	/// <summary>
+	/// Allows specifying a note label on a member or model.
+	/// </summary>
+	/// <example>
+	/// The "Num Display Digits" note label option in the UI will be read from tod.
+	/// <code>
+	/// {
+	/// tod.NumDigits = 6;
+	/// }
+	/// </code>
+	/// </example>
+	/// <devdoc>
+	/// This attribute is in the common folder because
+	/// it is consumed in the shared model layer for code analysis purposes, and
+	/// because of this most of the properties that match default .NET ones (i.e. Description)
+	/// but don't conform to .NET naming guidelines but this seems to be the cleanest way to do it.
+	/// </devdoc>
+	[AttributeUsage(AttributeTargets.All, Inherited = true, AllowMultiple = false)]
+	public sealed class NoteAttribute : Attribute
+	{
+		/// <summary>
+        /// Default value indicates DisplayName is not specified and fallback to the default value configured by Presentation Services
+        /// </summary>
+		public static NoteAttribute Default = new NoteAttribute();
+
+		/// <summary>
+		/// Initializes a new instance of the NoteAttribute class.
+		/// </summary>
+		public NoteAttribute()
+		{
+			this.DisplayName = string.Empty;
+			this.Description = string.Empty;
+            this.HelpLink = string.Empty;
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the NoteAttribute class.
+		/// </summary>
+		/// <param name="displayName">DisplayName value.</param>
+		public NoteAttribute(string displayName) 
+		{
+			this.DisplayName = displayName;
+			this.Description = string.Empty;
+            this.HelpLink = string.Empty;
+		}
+
+		/// <summary>
+		/// Gets or sets DisplayName.
+		/// </summary>
+		public string DisplayName
+		{  
+			get; 
+			set; 
+		}
+		
+		/// <summary>
+		/// Gets or sets Description.
+		/// </summary>
+		public string Description 
+		{
+			get; 
+			set; 
+		}
+
+        /// <summary>
+        /// Gets or sets HelpLink.  Will be displayed as a hyperlink next to the label.
+        /// </summary>
+        public string HelpLink
+        {
+            get;
+            set;
+        }
+
+		/// <summary>
+		/// Compares for equality.
+		/// </summary>
+		/// <param name="obj">Object to compare against.</param>
+		/// <returns>True for equality, otherwise false.</returns>
+		public override bool Equals(object obj)
+		{
+			var a = obj as NoteAttribute;
+			if (a == null) { return false; }
+
+			return Object.Equals(this.DisplayName, a.DisplayName) &&
+				   Object.Equals(this.Description, a.Description) &&
+                   Object.Equals(this.HelpLink, a.HelpLink);
+		}
+
+		/// <summary>
+		/// Gets the hash code.
+		/// </summary>
+		/// <returns>The hash code.</returns>
+		public override int GetHashCode()
+		{
+            return this.DisplayName.GetHashCode() ^ this.Description.GetHashCode() ^ this.HelpLink.GetHashCode();
+		}
+	}
+}
