@@ -30,10 +30,9 @@ namespace Keysight.XFramework.Common
             TrueLabel = "On";
         }
         
-        public BoolConverter(string falseLabel, string trueLabel)
+        public BoolConverter(string falseLabel, string trueLabel) : this()
         {
-            // On this path the fields start out null, so a null argument leaves the label null and
-            // not "Off"/"On".
+            // A null argument keeps the default label "Off"/"On".
             FalseLabel = falseLabel ?? FalseLabel;
             TrueLabel = trueLabel ?? TrueLabel;
         }

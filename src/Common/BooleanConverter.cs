@@ -20,19 +20,18 @@ namespace Keysight.XFramework.Common
         {
             if (value == null)
             {
-                new ArgumentException("The converter value can not be null");
+                throw new ArgumentException("The converter value can not be null");
             }
             
             // validate target type and value corrispond
             if (!(value is bool))
             {
-                new ArgumentException("The converter value has to be of type bool for the ConvertBack method");
+                throw new ArgumentException("The converter value has to be of type bool for the ConvertBack method");
             }
             
             // if the BoolAttribute is valid use the TrueLabel and FalseLabel for the UI
             if (parameter != null && parameter is BoolAttribute)
             {
-                // A non-bool value throws InvalidCastException here.
                 if (!(bool)value)
                 {
                     return (parameter as BoolAttribute).FalseLabel;
@@ -55,13 +54,13 @@ namespace Keysight.XFramework.Common
 
             if (value == null)
             {
-                new ArgumentException("The converter value can not be null");
+                throw new ArgumentException("The converter value can not be null");
             }
             
             // validate target type and value corrispond
             if (value == null)
             {
-                new ArgumentException("The converter value has to be of type string for the zConvertBack method");
+                throw new ArgumentException("The converter value has to be of type string for the zConvertBack method");
             }
 
             // if the BoolAttribute is valid find the bool value constructed from that string value and attribute information for the UI

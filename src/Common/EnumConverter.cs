@@ -118,7 +118,7 @@ namespace Keysight.XFramework.Common
                 // get labels
                 var attribLabel = (LabelAttribute) Attribute.GetCustomAttribute(fieldInfo, typeof (LabelAttribute));             // use LabelAttribute
                 // Without LabelAttribute the member name is turned into a label by
-                // CamelCaseToLabel, which is not shown.
+                // CamelCaseToLabel.
                 var label = attribLabel != null ? attribLabel.DisplayName : fieldInfo.Name.CamelCaseToLabel();                    // if no attribute use CamelCase to Label conversion
                 label = ParseNewLine(label);
 

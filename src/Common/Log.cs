@@ -266,6 +266,8 @@ namespace Keysight.XFramework.Common
 		/// <param name="msg">Description of string.</param>
 		public static void LogTime(Stopwatch stopWatch, string msg)
 		{
+			stopWatch.Stop();
+			Instance.LogMessage(null, LogLevel.INFO, null, "{0} took {1} ms", new object[] { msg, stopWatch.ElapsedMilliseconds });
 		}
 
         /// <summary>

@@ -34,9 +34,9 @@ namespace Keysight.XFramework.Common
             // leading prefix of, then SI prefix alone. "5 k" can therefore resolve to kHz through
             // the prefix rule.
             var unit =  units.FirstOrDefault(u => string.Compare(u.UnitString, suffix, units.CaseInsensitive) == 0);
-            // An empty suffix matches every longer unit here, so a bare number takes the first
-            // unit's multiplier, not 1.
-            unit = unit ?? units.FirstOrDefault(u => suffix.Length < u.UnitString.Length && string.Compare(u.UnitString.Substring(0, suffix.Length), suffix, units.CaseInsensitive) == 0);
+            // Only a non-empty suffix is matched here, so a bare number falls to the fundamental
+            // unit through the SI prefix rule.
+            unit = unit ?? units.FirstOrDefault(u => suffix.Length > 0 && suffix.Length < u.UnitString.Length && string.Compare(u.UnitString.Substring(0, suffix.Length), suffix, units.CaseInsensitive) == 0);
             unit = unit ?? units.FirstOrDefault(u => string.Compare(u.SIPrefix, suffix, units.CaseInsensitive) == 0);
 
             if (suffix != String.Empty && unit == null)
