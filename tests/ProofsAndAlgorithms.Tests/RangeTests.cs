@@ -6,17 +6,22 @@ namespace ProofsAndAlgorithms.Tests
 {
     public class RangeTests
     {
+        private object _reportedInput, _reportedValue;
+
+        private void Report(object input, object value)
+        {
+            _reportedInput = input;
+            _reportedValue = value;
+        }
+
         [Fact]
         public void DoubleRangeAppliesItsOption()
         {
-            object reportedInput = null, reportedValue = null;
-            Action<object, object> reporter = (input, value) => { reportedInput = input; reportedValue = value; };
-
             Assert.Equal(12.0, new DoubleRange(0, 10, RangeOptions.Manual).ValidateValue(12.0));
             var coerce = new DoubleRange(0, 10, RangeOptions.Coerce);
-            Assert.Equal(10.0, coerce.ValidateValue(12.0, reporter));
-            Assert.Equal(12.0, reportedInput);
-            Assert.Equal(10.0, reportedValue);
+            Assert.Equal(10.0, coerce.ValidateValue(12.0, Report));
+            Assert.Equal(12.0, _reportedInput);
+            Assert.Equal(10.0, _reportedValue);
             Assert.Equal(0.0, coerce.ValidateValue(-1.0));
             Assert.Throws<ArgumentException>(() => new DoubleRange(0, 10, RangeOptions.Error).ValidateValue(12.0));
         }
@@ -34,14 +39,11 @@ namespace ProofsAndAlgorithms.Tests
         [Fact]
         public void IntRangeAppliesItsOption()
         {
-            object reportedInput = null, reportedValue = null;
-            Action<object, object> reporter = (input, value) => { reportedInput = input; reportedValue = value; };
-
             Assert.Equal(12, new IntRange(0, 10, RangeOptions.Manual).ValidateValue(12));
             var coerce = new IntRange(0, 10, RangeOptions.Coerce);
-            Assert.Equal(0, coerce.ValidateValue(-3, reporter));
-            Assert.Equal(-3, reportedInput);
-            Assert.Equal(0, reportedValue);
+            Assert.Equal(0, coerce.ValidateValue(-3, Report));
+            Assert.Equal(-3, _reportedInput);
+            Assert.Equal(0, _reportedValue);
             Assert.Equal(10, coerce.ValidateValue(12));
             Assert.Throws<ArgumentException>(() => new IntRange(0, 10, RangeOptions.Error).ValidateValue(12));
         }
