@@ -69,9 +69,8 @@ namespace Keysight.XFramework.Common
 
         public override int GetHashCode()
         {
-            // Throws NullReferenceException if either label has been set to null, although Equals
-            // accepts nulls.
-            return Default.GetHashCode() ^ FalseLabel.GetHashCode() ^ TrueLabel.GetHashCode() ^
+            // A label set to null hashes as empty, as Equals accepts nulls.
+            return Default.GetHashCode() ^ (FalseLabel ?? string.Empty).GetHashCode() ^ (TrueLabel ?? string.Empty).GetHashCode() ^
                    (Converter != null ? Converter.GetHashCode() : 0);
         }
         #endregion

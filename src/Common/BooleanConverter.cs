@@ -66,13 +66,18 @@ namespace Keysight.XFramework.Common
             // if the BoolAttribute is valid find the bool value constructed from that string value and attribute information for the UI
             if (parameter != null && parameter is BoolAttribute)
             {
-                // Exact, case-sensitive compare: any text other than TrueLabel, including a typo,
-                // gives false and never an error.
+                // Exact, case-sensitive compare: any text other than TrueLabel or FalseLabel,
+                // including a typo, is a format error.
                 if (value == (parameter as BoolAttribute).TrueLabel)
                 {
                     return true;
                 }
-                return false;
+                if (value == (parameter as BoolAttribute).FalseLabel)
+                {
+                    return false;
+                }
+                throw new FormatException(String.Format("Invalid value '{0}'; must be one of: {1}, {2}.",
+                    value, (parameter as BoolAttribute).FalseLabel, (parameter as BoolAttribute).TrueLabel));
             }
 
             // fall back to default value

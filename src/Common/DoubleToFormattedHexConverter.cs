@@ -57,14 +57,18 @@ namespace Keysight.XFramework.Common
             int intModel;
             try
             {
-                // This parsing matches DoubleToHexConverter. Only overflow is clamped to
-                // int.MaxValue, and other failures escape.
+                // This parsing matches DoubleToHexConverter. Overflow is clamped to int.MaxValue,
+                // and text that is not hex raises the invalid-format exception.
                 intModel = int.Parse(valueStr, NumberStyles.HexNumber, culture.ToFormatProvider());
             }
             catch (OverflowException)
             {
                 // the value does not fit into our 32bit container, so clamp it to the maximum.
                 intModel = int.MaxValue;
+            }
+            catch (FormatException exc)
+            {
+                throw new ValueConverterInvalidForamtException("Invalid HEX Format", exc);
             }
 
             // Try converting the int value to double

@@ -51,6 +51,10 @@ namespace Keysight.XFramework.Common
                 // the value does not fit into our 32bit container, so clamp it to the maximum.
                 intModel = int.MaxValue;
             }
+            catch (FormatException exc)
+            {
+                throw new ValueConverterInvalidForamtException("Invalid HEX Format", exc);
+            }
 
             // Try converting the int value to double
             try

@@ -132,11 +132,12 @@ namespace Keysight.XFramework.Common
 
                 var value = fieldInfo.GetValue(null);
 
-                // Enum members that share a value throw ArgumentException on the duplicate key, as
-                // do two members whose labels differ only by case in the back table.
-                m_convertTable.Add(value, label);
-                m_convertShortTable.Add(value, labelShort);
-                m_convertNoteTable.Add(value, labelNote);
+                // Enum members that share a value keep the first member's labels, while each
+                // member's label still converts back. Two members whose labels differ only by case
+                // throw ArgumentException on the duplicate key in the back table.
+                m_convertTable.TryAdd(value, label);
+                m_convertShortTable.TryAdd(value, labelShort);
+                m_convertNoteTable.TryAdd(value, labelNote);
 
                 var labelInvariant = label.ToLower();
                 // Labels are lowercased with the current culture, while the input at 956 uses the

@@ -32,8 +32,6 @@ namespace Keysight.XFramework.Common
 		/// </summary>
 		public LabelAttribute()
 		{
-			// Empty strings rather than null keep GetHashCode from throwing on a
-			// default-constructed instance.
 			this.DisplayName = string.Empty;
 			this.Description = string.Empty;
             this.HelpLink = string.Empty;
@@ -45,8 +43,7 @@ namespace Keysight.XFramework.Common
 		/// <param name="displayName">Setting default 'UI Display' text.</param>
 		public LabelAttribute(string displayName) 
 		{
-			// A null displayName is stored as is, and GetHashCode then throws a
-			// NullReferenceException.
+			// A null displayName is stored as is; GetHashCode treats it as empty.
 			this.DisplayName = displayName;
 			this.Description = string.Empty;
             this.HelpLink = string.Empty;
@@ -104,7 +101,8 @@ namespace Keysight.XFramework.Common
 		{
             // XOR of the three hashes; swapping identical strings between fields gives the same
             // hash, which only affects hashing spread.
-            return this.DisplayName.GetHashCode() ^ this.Description.GetHashCode() ^ this.HelpLink.GetHashCode();
+            return (this.DisplayName ?? string.Empty).GetHashCode() ^ (this.Description ?? string.Empty).GetHashCode() ^
+                   (this.HelpLink ?? string.Empty).GetHashCode();
 		}
 	}
 }

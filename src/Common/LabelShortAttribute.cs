@@ -32,8 +32,6 @@ namespace Keysight.XFramework.Common
 		/// </summary>
 		public LabelShortAttribute()
 		{
-			// Empty strings rather than null keep GetHashCode from throwing on a
-			// default-constructed instance.
 			this.DisplayName = string.Empty;
 			this.Description = string.Empty;
 		    this.HelpLink = string.Empty;
@@ -45,8 +43,7 @@ namespace Keysight.XFramework.Common
 		/// <param name="displayName">DisplayName value.</param>
 		public LabelShortAttribute(string displayName) 
 		{
-			// A null displayName is stored as is, and GetHashCode then throws a
-			// NullReferenceException.
+			// A null displayName is stored as is; GetHashCode treats it as empty.
 			this.DisplayName = displayName;
 			this.Description = string.Empty;
             this.HelpLink = string.Empty;
@@ -103,7 +100,8 @@ namespace Keysight.XFramework.Common
 		public override int GetHashCode()
 		{
             // XOR of the three hashes; it must use the same fields that Equals compares.
-            return this.DisplayName.GetHashCode() ^ this.Description.GetHashCode() ^ this.HelpLink.GetHashCode();
+            return (this.DisplayName ?? string.Empty).GetHashCode() ^ (this.Description ?? string.Empty).GetHashCode() ^
+                   (this.HelpLink ?? string.Empty).GetHashCode();
 		}
 	}
 }

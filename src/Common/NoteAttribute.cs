@@ -96,7 +96,8 @@ namespace Keysight.XFramework.Common
 		/// <returns>The hash code.</returns>
 		public override int GetHashCode()
 		{
-            return this.DisplayName.GetHashCode() ^ this.Description.GetHashCode() ^ this.HelpLink.GetHashCode();
+            return (this.DisplayName ?? string.Empty).GetHashCode() ^ (this.Description ?? string.Empty).GetHashCode() ^
+                   (this.HelpLink ?? string.Empty).GetHashCode();
 		}
 	}
 }

@@ -95,9 +95,9 @@ namespace Keysight.XFramework.Common
         {
             double value;
             // Current culture is tried first, then invariant, so "1.5" still parses where the
-            // decimal separator is ",". NumberStyles.Any also allows thousands separators and
-            // currency symbols.
-            if (!double.TryParse(text, NumberStyles.Any, culture.ToFormatProvider(), out value) &&
+            // decimal separator is ",". NumberStyles.Float allows no thousands separators, so a
+            // '.' that is the culture's group separator is not dropped.
+            if (!double.TryParse(text, NumberStyles.Float, culture.ToFormatProvider(), out value) &&
                 !double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
                 throw new FormatException(string.Format("'{0}' is not a valid numeric value.", text));

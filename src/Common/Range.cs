@@ -34,14 +34,14 @@ namespace Keysight.XFramework.Common
     public class DoubleRange
     {
         /// <summary>
+        /// Double.Epsilon is about 4.94e-324, so -Log10 gives about 323.3 and the cast truncates to
+        /// 323; that value marks "no rounding". It is set before FullRange, which reads it.
+        /// </summary>
+        static int _MaxDecimals = (int)-Math.Log10(Double.Epsilon);
+        /// <summary>
         /// Full range for double indicates that the full (Double.Min)-(Double.Max) is allowed to be entered.  This is the default.
         /// </summary>
         public static DoubleRange FullRange = new DoubleRange(Double.MinValue, Double.MaxValue, RangeOptions.Coerce);
-        /// <summary>
-        /// Double.Epsilon is about 4.94e-324, so -Log10 gives about 323.3 and the cast truncates to
-        /// 323; that value marks "no rounding".
-        /// </summary>
-        static int _MaxDecimals = (int)-Math.Log10(Double.Epsilon);
 
         #region Initialization
         /// <summary>

@@ -207,21 +207,21 @@ namespace Keysight.XFramework.Common
                 return unit;
             }
 
-            // Matching by prefix alone, such as "k", finds "kHz" in the list.
-            unit = m_units.FirstOrDefault(u => String.Compare(u.SIPrefix, match, true) == 0);
+            // Matching by prefix alone, such as "k", finds "kHz" in the list. Case matters here,
+            // as "m" is milli and "M" mega.
+            unit = m_units.FirstOrDefault(u => String.Compare(u.SIPrefix, match, false) == 0);
             if (unit != null)
             {
                 return unit;
             }
 
             double unitMultiplier;
-            // A known prefix not in the list gets a new unit built on m_units[0]; on an empty
-            // collection that index throws.
+            // A known prefix not in the list gets a new unit built on the fundamental unit, the
+            // one without a prefix, or on no unit text in an empty collection.
             if (Unit.SIPrefixToMultiplier(match, false, out unitMultiplier))
             {
-                // Because the list is sorted by multiplier, m_units[0] is the smallest unit, and
-                // its text is used with the new prefix.
-                unit = new Unit(m_units[0].UnitString, match, unitMultiplier);
+                var fundamental = m_units.FirstOrDefault(u => String.IsNullOrEmpty(u.SIPrefix)) ?? Unit.Empty;
+                unit = new Unit(match + fundamental.UnitString, match, unitMultiplier);
                 return unit;
             }
 

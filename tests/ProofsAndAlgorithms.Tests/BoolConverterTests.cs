@@ -58,6 +58,7 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal("High", converter.ConvertToString(true, Current, attribute));
             Assert.Equal(true, converter.ConvertFromString("High", typeof(bool), Current, attribute));
             Assert.Equal(false, converter.ConvertFromString("Low", typeof(bool), Current, attribute));
+            Assert.Throws<FormatException>(() => converter.ConvertFromString("high", typeof(bool), Current, attribute));
             Assert.Equal("False", converter.ConvertToString(false, Current, null));
             Assert.Equal(true, converter.ConvertFromString("true", typeof(bool), Current, null));
         }

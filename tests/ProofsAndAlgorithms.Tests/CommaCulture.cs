@@ -4,8 +4,8 @@ using System.Globalization;
 namespace ProofsAndAlgorithms.Tests
 {
     /// <summary>
-    /// Sets a current culture whose decimal separator is ',' and group separator '.', and restores
-    /// the previous one on Dispose.
+    /// Sets a current culture whose decimal separator is ',' and group separator '.', for numbers
+    /// and currency alike, and restores the previous one on Dispose.
     /// </summary>
     public sealed class CommaCulture : IDisposable
     {
@@ -16,6 +16,8 @@ namespace ProofsAndAlgorithms.Tests
             var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
             culture.NumberFormat.NumberDecimalSeparator = ",";
             culture.NumberFormat.NumberGroupSeparator = ".";
+            culture.NumberFormat.CurrencyDecimalSeparator = ",";
+            culture.NumberFormat.CurrencyGroupSeparator = ".";
             CultureInfo.CurrentCulture = culture;
         }
 

@@ -12,7 +12,8 @@ namespace ProofsAndAlgorithms.Tests
             Labelled,
             NumDisplayDigits,
             [Label(@"Two\nLines")]
-            Escaped
+            Escaped,
+            Alias = Labelled
         }
 
         private readonly EnumConverter _converter = EnumConverter.GetConverter(typeof(Sample));
@@ -37,6 +38,7 @@ namespace ProofsAndAlgorithms.Tests
         public void ParsesLabelsIgnoringCase()
         {
             Assert.Equal(Sample.Labelled, _converter.ConvertFromString("FULL label", typeof(Sample), ValueConverterCulture.Current, null));
+            Assert.Equal(Sample.Labelled, _converter.ConvertFromString("alias", typeof(Sample), ValueConverterCulture.Current, null));
             Assert.Throws<KeyNotFoundException>(() => _converter.ConvertFromString("Nothing", typeof(Sample), ValueConverterCulture.Current, null));
         }
 

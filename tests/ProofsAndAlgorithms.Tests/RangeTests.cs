@@ -34,6 +34,7 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal(2.3, range.ValidateValue(2.25));
             Assert.Equal(0.1, range.Precision);
             Assert.Equal(double.Epsilon, new DoubleRange(0, 10, RangeOptions.Coerce).Precision);
+            Assert.Equal(2.25, DoubleRange.FullRange.ValidateValue(2.25));
         }
 
         [Fact]

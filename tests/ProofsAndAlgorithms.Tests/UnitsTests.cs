@@ -33,8 +33,10 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal("MHz", units.Match("mhz").UnitString);
             Assert.Equal("kHz", units.Match("k").UnitString);
             var nano = units.Match("n");
-            Assert.Equal("Hz", nano.UnitString);
+            Assert.Equal("nHz", nano.UnitString);
             Assert.Equal(1e-9, nano.Multiplier);
+            Assert.Equal(1e-3, units.Match("m").Multiplier);
+            Assert.Equal(1e3, Units.NoUnits.Match("k").Multiplier);
             Assert.Equal(string.Empty, units.Match("parsec").UnitString);
         }
 

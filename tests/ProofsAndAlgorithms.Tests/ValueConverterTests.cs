@@ -29,10 +29,12 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal("FF", hex.ConvertToString(255.0));
             Assert.Equal(255.0, hex.ConvertFromString("FF", typeof(double)));
             Assert.Equal((double)int.MaxValue, hex.ConvertFromString("1FFFFFFFF", typeof(double)));
+            Assert.Throws<ValueConverterInvalidForamtException>(() => hex.ConvertFromString("xyz", typeof(double)));
 
             var formatted = new DoubleToFormattedHexConverter { NumOfHexPerValue = 4 };
             Assert.Equal("00FF", formatted.ConvertToString(255.0));
             Assert.Equal((double)int.MaxValue, formatted.ConvertFromString("1FFFFFFFF", typeof(double)));
+            Assert.Throws<ValueConverterInvalidForamtException>(() => formatted.ConvertFromString("xyz", typeof(double)));
 
             var intHex = new IntToHexConverter();
             Assert.Equal("FF", intHex.ConvertToString(255));
@@ -51,6 +53,10 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal(10000.0, converter.ConvertFromString("10k", typeof(double), Invariant, null));
             Assert.Equal(5000, converter.ConvertFromString("5 kHz", typeof(int), Invariant, null));
             Assert.Equal("1.500 kHz", new NumericConverter(Units.Hz, 3).ConvertToString(1500.0, Invariant, null));
+            using (new CommaCulture())
+            {
+                Assert.Equal(2.5e6, converter.ConvertFromString("2.5 MHz", typeof(double), ValueConverterCulture.Current, null));
+            }
         }
 
         [Fact]

@@ -59,9 +59,9 @@ namespace Keysight.XFramework.Model.Common
         public T GetAndDecache(Func<T, bool> predicate)
         {
             var item = _items.FirstOrDefault(predicate);
-            // For value types an item is never null, so a default-valued miss still runs Remove,
-            // which is a no-op when that value is absent.
-            if (item != null)
+            // For value types a miss returns the default value, so the predicate is asked again to
+            // keep a default-valued item that did not match in the cache.
+            if (item != null && predicate(item))
             {
                 _items.Remove(item);
             }
